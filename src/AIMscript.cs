@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Draws the sniper crosshair only while the game menu reports the Gameplay state.
+/// Draws the sniper crosshair only while the game menu reports the GameGoing state.
 /// </summary>
 public class AIMscript : MonoBehaviour//это скрипт прицела для снайперской винтовки
 {
@@ -36,7 +36,7 @@ public class AIMscript : MonoBehaviour//это скрипт прицела дл�
 	void OnGUI()
 	{
 		// Must be re-checked every OnGUI call because the menu state can change between frames.
-		if(NGameMenu.Instance.State == GameMenuState.Gameplay)
+		if(NGameMenu.Instance.State == NGameMenu.EState.GameGoing)
 		{
 			if(zoomAct == false)// задействую zoom-ом только при его неактивности
 			{

@@ -1,0 +1,28 @@
+using UnityEngine;
+using Xunit;
+
+// The stand-in's scene is one static world: tests run one at a time, each from an empty scene.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class SceneTest
+{
+	protected SceneTest()
+	{
+		Scene.Clear();
+		AudioSource.played.Clear();
+		Handheld.vibrations = 0;
+		Application.loadedLevel = 0;
+		Screen.width = 1920;
+		Screen.height = 1080;
+	}
+
+	protected static T Add<T>(string name = "object") where T : Component
+	{
+		return new GameObject(name).AddComponent<T>();
+	}
+
+	protected static void Run(float seconds)
+	{
+		for (int i = 0; i < seconds / 0.02f - 0.001f; i++) Scene.Frame(0.02f);
+	}
+}
