@@ -24,10 +24,9 @@ public class CameraRotator : MonoBehaviour
 		switch (mode)
 		{
 		case 1: //покачивание камеры влево
-			// The phase ends are tested on the x Euler angle while rotation is about z, so the
-			// switch depends on the camera's current orientation.
+			// The phase ends are tested on the z Euler angle, the one that the rotation about z changes.
 			transform.Rotate(axis, -Speed * Time.deltaTime); //расчет пройденного изменения камеры при покачивании
-			if (transform.rotation.eulerAngles.x < 360-Angle) 
+			if (transform.rotation.eulerAngles.z < 360-Angle) 
 			{
 				mode = 2;
 			}
@@ -35,18 +34,18 @@ public class CameraRotator : MonoBehaviour
 		case 2: //покачивание камеры вправо
 			transform.Rotate(axis, Speed * Time.deltaTime);
 			// Values of 180 or more are read as negative tilts and do not end this phase.
-			if (transform.rotation.eulerAngles.x < 180) 
+			if (transform.rotation.eulerAngles.z < 180) 
 			{
-				if (transform.rotation.eulerAngles.x > Angle)
+				if (transform.rotation.eulerAngles.z > Angle)
 				{
 					mode = 3;
 				}
 			} 
 			break;
 		case 3: //возврат камеры в исходное положение
-			if (transform.rotation.eulerAngles.x > 0)
+			if (transform.rotation.eulerAngles.z > 0)
 			{
-				if (transform.rotation.eulerAngles.x < 180)
+				if (transform.rotation.eulerAngles.z < 180)
 				{
 					transform.Rotate(axis, -Speed * Time.deltaTime);//выполение заданного действия
 					break;

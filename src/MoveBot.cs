@@ -45,6 +45,7 @@ public class MoveBot : MonoBehaviour {
         {
             // Health starts at 1, so one bullet brings it down.
             health--;
+            if (health == 0) SpawnControl.Instance.cur_Dragon++;
 			SoundPlayer.Instance.Play(audioCrash.name);
         }
     }

@@ -65,6 +65,9 @@ public class MoveNavs : MonoBehaviour
 			animation.wrapMode = WrapMode.Once;
 			animation.Play(animDeath.name);
 			SoundPlayer.Instance.Play(audioPopal.name);
+			if(gameObject.tag == "deer") SpawnControl.Instance.cur_Deer++;
+			if(gameObject.tag == "wolf") SpawnControl.Instance.cur_Wolf++;
+			if(gameObject.tag == "rabbit") SpawnControl.Instance.cur_Rabbit++;
 		}
 	}
 	

@@ -37,7 +37,7 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return buttonsDown.Contains(button); }
 	}
 
-	public enum SystemLanguage { English, Russian, Unknown }
+	public enum SystemLanguage { English, French, German, Russian, Spanish, Unknown }
 
 	public static class Application
 	{

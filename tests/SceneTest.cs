@@ -21,6 +21,16 @@ public abstract class SceneTest
 		return new GameObject(name).AddComponent<T>();
 	}
 
+	/// <summary>A bullet at the target's place for one frame, as a shot would put it.</summary>
+	protected static void Shoot(GameObject target)
+	{
+		var bullet = new GameObject("bullet") { tag = "bullet" };
+		bullet.AddComponent<Collider>();
+		bullet.transform.position = target.transform.position;
+		Scene.Frame(0.02f);
+		Object.Destroy(bullet);
+	}
+
 	protected static void Run(float seconds)
 	{
 		for (int i = 0; i < seconds / 0.02f - 0.001f; i++) Scene.Frame(0.02f);
