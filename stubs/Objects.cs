@@ -231,11 +231,17 @@ namespace UnityEngine
 
 		public static void Clear()
 		{
-			foreach (GameObject g in objects) g.destroyed = true;
-			objects.Clear();
+			objects.ToList().ForEach(Remove);
 			destroys.Clear();
 			coroutines.Clear();
 			touching.Clear();
+		}
+
+		static void Remove(GameObject g)
+		{
+			g.destroyed = true;
+			g.components.ForEach(c => c.destroyed = true);
+			objects.Remove(g);
 		}
 
 		internal static IEnumerable<T> Live<T>() where T : Component
@@ -270,12 +276,7 @@ namespace UnityEngine
 			foreach (var d in destroys.Where(d => d.Value <= time).ToList())
 			{
 				destroys.Remove(d.Key);
-				foreach (GameObject g in ((GameObject)d.Key).Hierarchy().ToList())
-				{
-					g.destroyed = true;
-					g.components.ForEach(c => c.destroyed = true);
-					objects.Remove(g);
-				}
+				((GameObject)d.Key).Hierarchy().ToList().ForEach(Remove);
 			}
 			Input.keysDown.Clear();
 			Input.buttonsDown.Clear();

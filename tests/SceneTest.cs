@@ -12,6 +12,7 @@ public abstract class SceneTest
 		AudioSource.played.Clear();
 		Handheld.vibrations = 0;
 		Application.loadedLevel = 0;
+		Application.systemLanguage = SystemLanguage.English;
 		Screen.width = 1920;
 		Screen.height = 1080;
 	}
@@ -19,6 +20,20 @@ public abstract class SceneTest
 	protected static T Add<T>(string name = "object") where T : Component
 	{
 		return new GameObject(name).AddComponent<T>();
+	}
+
+	/// <summary>The example's level after its first frame, with the spawner stopped so that only the test's animals are about.</summary>
+	protected static Level QuietLevel(bool agr)
+	{
+		var level = new Level(agr);
+		Scene.Frame(0.02f);
+		level.spawner.enabled = false;
+		return level;
+	}
+
+	protected static GameObject Spawn(GameObject prefab, float x, float y, float z)
+	{
+		return (GameObject)Object.Instantiate(prefab, new Vector3(x, y, z), prefab.transform.rotation);
 	}
 
 	/// <summary>A bullet at the target's place for one frame, as a shot would put it.</summary>
@@ -34,5 +49,15 @@ public abstract class SceneTest
 	protected static void Run(float seconds)
 	{
 		for (int i = 0; i < seconds / 0.02f - 0.001f; i++) Scene.Frame(0.02f);
+	}
+
+	protected static Texture Drawn()
+	{
+		return Assert.Single(GUI.drawn).image;
+	}
+
+	protected static void Near(Vector3 expected, Vector3 actual)
+	{
+		Assert.True(Vector3.Distance(expected, actual) < 0.001f, expected + " expected, was " + actual);
 	}
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -11,6 +13,65 @@ public class ScreenTests : SceneTest
 		Assert.Equal("com.hunting.game", AppSettings.Boundle);
 		Assert.Equal(SystemLanguage.English, AppSettings.Language);
 		Assert.Equal(1080 * 0.84f, AppSettings.ScreenHeight);
+	}
+
+	[Fact]
+	public void LanguageIsTheDevicesWhenListedElseTheFirst()
+	{
+		MethodInfo pick = typeof(AppSettings).GetMethod("GetLanguage", BindingFlags.NonPublic | BindingFlags.Static);
+		object[] listed = { new List<string> { "Russian", "English" } };
+		Assert.Equal(SystemLanguage.English, pick.Invoke(null, listed));
+		Application.systemLanguage = SystemLanguage.German;
+		Assert.Equal(SystemLanguage.Russian, pick.Invoke(null, listed));
+	}
+
+	[Fact]
+	public void BannerRaisesTheAnchorsWhenOnAndIsHiddenWhenOff()
+	{
+		BannerSetup banner = Banner();
+		Scene.Frame(0.02f);
+		Assert.Equal(115, banner.menuWidget.bottomAnchor.absolute);
+		Assert.Equal(115, banner.userWidget.bottomAnchor.absolute);
+		Assert.Equal(115, banner.bannerWidget.topAnchor.absolute);
+		Assert.True(banner.bannerWidget.gameObject.active);
+		FieldInfo on = typeof(AppSettings).GetField("banner", BindingFlags.NonPublic | BindingFlags.Static);
+		on.SetValue(null, false);
+		try
+		{
+			banner = Banner();
+			Scene.Frame(0.02f);
+			Assert.Equal(0, banner.menuWidget.bottomAnchor.absolute);
+			Assert.Equal(0, banner.bannerWidget.topAnchor.absolute);
+			Assert.False(banner.bannerWidget.gameObject.active);
+		}
+		finally
+		{
+			on.SetValue(null, true);
+		}
+	}
+
+	static BannerSetup Banner()
+	{
+		var banner = Add<BannerSetup>();
+		banner.menuWidget = Add<UIWidget>();
+		banner.bannerWidget = Add<UIWidget>();
+		banner.userWidget = Add<UIWidget>();
+		banner.uiRoot = Add<UIRoot>();
+		return banner;
+	}
+
+	[Fact]
+	public void BulletTurnsToWhatTheScreenCentreRayHits()
+	{
+		Add<Camera>("camera").gameObject.tag = "MainCamera";
+		var target = Add<Collider>("target");
+		target.transform.position = new Vector3(0, 0, 20);
+		target.radius = 1;
+		var bullet = Add<VectorPuli>();
+		bullet.transform.position = new Vector3(3, 0, 0);
+		Scene.Frame(0.02f);
+		Vector3 way = new Vector3(-3, 0, 19);
+		Near(way * (1 / way.magnitude), bullet.transform.rotation * new Vector3(0, 0, 1));
 	}
 
 	[Fact]
