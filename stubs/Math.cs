@@ -115,7 +115,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		public static System.Random generator = new System.Random();
+		static System.Random generator = new System.Random();
 
 		/// <summary>max is excluded.</summary>
 		public static int Range(int min, int max) { return generator.Next(min, max); }
