@@ -123,10 +123,11 @@ public class Level
 				Console.WriteLine("level " + Application.loadedLevel + " loaded");
 				return;
 			}
-			if (frame % 50 == 0 || level.menu.State != NGameMenu.EState.GameGoing)
+			bool over = level.menu.State != NGameMenu.EState.GameGoing;
+			if (frame % 50 == 0 || over)
 				Console.WriteLine("{0}  deer {1}  wolf {2}  rabbit {3}  dragon {4}  health {5}  {6}", level.round.timer.text,
 					s.lab_Deer.text, s.lab_Wolf.text, s.lab_Rabbit.text, s.lab_Dragon.text, level.round.healt, level.menu.State);
-			if (level.menu.State != NGameMenu.EState.GameGoing)
+			if (over)
 			{
 				Console.WriteLine(level.menu.State == NGameMenu.EState.Won ? "won" : "lost");
 				return;

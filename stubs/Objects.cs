@@ -301,8 +301,8 @@ namespace UnityEngine
 					var pair = (a, b);
 					now.Add(pair);
 					if (touching.Contains(pair)) continue;
-					foreach (MonoBehaviour m in a.gameObject.components.OfType<MonoBehaviour>().ToList()) m.Send("OnTriggerEnter", b);
-					foreach (MonoBehaviour m in b.gameObject.components.OfType<MonoBehaviour>().ToList()) m.Send("OnTriggerEnter", a);
+					foreach (var (self, other) in new[] { (a, b), (b, a) })
+						foreach (MonoBehaviour m in self.gameObject.components.OfType<MonoBehaviour>().ToList()) m.Send("OnTriggerEnter", other);
 				}
 			touching = now;
 		}

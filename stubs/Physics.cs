@@ -31,7 +31,7 @@ namespace UnityEngine
 			{
 				Vector3 toCentre = c.transform.position - ray.origin;
 				float along = Vector3.Dot(toCentre, ray.direction);
-				float off = toCentre.magnitude * toCentre.magnitude - along * along;
+				float off = Vector3.Dot(toCentre, toCentre) - along * along;
 				if (off > c.radius * c.radius) continue;
 				float distance = along - (float)Math.Sqrt(c.radius * c.radius - off);
 				if (distance < 0 || distance > maxDistance) continue;
