@@ -9,6 +9,7 @@ public class FullScreenMenu : MonoBehaviour
 	public GameObject loadingIndicator; //указание объекта(анимации загрузки)
 	public GameObject[] controls; //указание массива объектов, которые следует скрыть
 	public UITexture fullScreenTex; //полноэкранное изображение
+	private bool loading; //загрузка меню уже запущена
 	// Use this for initialization
 	void Start () 
 	{
@@ -43,6 +44,7 @@ public class FullScreenMenu : MonoBehaviour
 	/// </summary>
 	public void OnMenuButton_Click() //указание объектов, которые необходимо скрыть
 	{
+		loading = true;
 		foreach (GameObject g in controls)
 		{
 			g.SetActive(false);
@@ -58,8 +60,8 @@ public class FullScreenMenu : MonoBehaviour
 	}
 	void CheckEscape()
 	{
-		// Every Escape press starts another load coroutine.
-		if (Input.GetKeyDown(KeyCode.Escape))
+		// A press while the menu is already loading starts no second load.
+		if (Input.GetKeyDown(KeyCode.Escape) && !loading)
 		{
 			OnMenuButton_Click();
 		}
