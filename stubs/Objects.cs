@@ -244,7 +244,7 @@ namespace UnityEngine
 			objects.Remove(g);
 		}
 
-		internal static IEnumerable<T> Live<T>() where T : Component
+		internal static List<T> Live<T>() where T : Component
 		{
 			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
 		}
@@ -291,7 +291,7 @@ namespace UnityEngine
 		/// <summary>OnTriggerEnter to both sides of each pair that began to overlap, one of them a trigger.</summary>
 		static void Triggers()
 		{
-			var colliders = Live<Collider>().ToList();
+			var colliders = Live<Collider>();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
