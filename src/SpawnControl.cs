@@ -34,8 +34,8 @@ public class SpawnControl : MonoBehaviour
 	public float time_Generate;
 	private float timer;
 	
-	private int l;
-	private int k;
+	private int roll;
+	private int spawnIndex;
 	public RoundController RC;
 	private bool agr;
 	public WaypointCircuit[] Ways;
@@ -84,12 +84,12 @@ public class SpawnControl : MonoBehaviour
 			// Each tick tries deer with chance 1/4, otherwise wolf with 1/3. Random.Range(2, 3)
 			// always gives 2, so rabbit is tried next, and dragons only once all rabbits are
 			// spawned or none are required.
-			l = Random.Range(0, 4);
+			roll = Random.Range(0, 4);
 			
-			if(l == 0 && sum_Deer > 0 && gener_Deer < sum_Deer)
+			if(roll == 0 && sum_Deer > 0 && gener_Deer < sum_Deer)
 			{
-				k = Random.Range(0, spawns.Length);
-				GameObject deer = Instantiate(prefabDeer, spawns[k].position, prefabDeer.transform.rotation) as GameObject;
+				spawnIndex = Random.Range(0, spawns.Length);
+				GameObject deer = Instantiate(prefabDeer, spawns[spawnIndex].position, prefabDeer.transform.rotation) as GameObject;
 				if(agr) deer.GetComponent<AgrMoveNavs>().navs = Navs; 
 				else deer.GetComponent<MoveNavs>().navs = Navs;
 				
@@ -99,11 +99,11 @@ public class SpawnControl : MonoBehaviour
 				
 			}else
 			{
-				l = Random.Range(1, 4);
-				if(l == 1 && sum_Wolf > 0 && gener_Wolf < sum_Wolf)
+				roll = Random.Range(1, 4);
+				if(roll == 1 && sum_Wolf > 0 && gener_Wolf < sum_Wolf)
 				{
-					k = Random.Range(0, spawns.Length);
-					GameObject wolf  = Instantiate(prefabWolf, spawns[k].position, prefabWolf.transform.rotation) as GameObject;
+					spawnIndex = Random.Range(0, spawns.Length);
+					GameObject wolf  = Instantiate(prefabWolf, spawns[spawnIndex].position, prefabWolf.transform.rotation) as GameObject;
 					
 					if(agr) wolf.GetComponent<AgrMoveNavs>().navs = Navs; 
 					else wolf.GetComponent<MoveNavs>().navs = Navs;
@@ -113,11 +113,11 @@ public class SpawnControl : MonoBehaviour
 					
 				}else
 				{
-					l = Random.Range(2, 3);
-					if(l == 2 && sum_Rabbit > 0 && gener_Rabbit < sum_Rabbit)
+					roll = Random.Range(2, 3);
+					if(roll == 2 && sum_Rabbit > 0 && gener_Rabbit < sum_Rabbit)
 					{
-						k = Random.Range(0, spawns.Length);
-						GameObject rabbit = Instantiate(prefabRabbit, spawns[k].position, prefabRabbit.transform.rotation) as GameObject;
+						spawnIndex = Random.Range(0, spawns.Length);
+						GameObject rabbit = Instantiate(prefabRabbit, spawns[spawnIndex].position, prefabRabbit.transform.rotation) as GameObject;
 						
 						if(agr) rabbit.GetComponent<AgrMoveNavs>().navs = Navs;
 						else rabbit.GetComponent<MoveNavs>().navs = Navs;
@@ -127,20 +127,20 @@ public class SpawnControl : MonoBehaviour
 						
 					}else if(sum_Dragon > 0 && gener_Dragon < sum_Dragon)
 					{
-						k = Random.Range(0, spawnFly.Length);
-						int m = Random.Range(0,2);
-						int n = Random.Range(0,Ways.Length);
+						spawnIndex = Random.Range(0, spawnFly.Length);
+						int dragonKind = Random.Range(0,2);
+						int wayIndex = Random.Range(0,Ways.Length);
 						
-						if(m == 0)
+						if(dragonKind == 0)
 						{
-							GameObject dr1 = Instantiate(prefabDragon1, spawnFly[k].position, prefabDragon1.transform.rotation) as GameObject;
-							dr1.GetComponent<WaypointProgressTracker>().circuit = Ways[n];
+							GameObject dr1 = Instantiate(prefabDragon1, spawnFly[spawnIndex].position, prefabDragon1.transform.rotation) as GameObject;
+							dr1.GetComponent<WaypointProgressTracker>().circuit = Ways[wayIndex];
 							gener_Dragon ++;
 							timer = Random.Range(time_Generate - (time_Generate/2),time_Generate + (time_Generate/2));
 						}else
 						{
-							GameObject dr2 = Instantiate(prefabDragon2, spawnFly[k].position, prefabDragon2.transform.rotation) as GameObject;
-							dr2.GetComponent<WaypointProgressTracker>().circuit = Ways[n];
+							GameObject dr2 = Instantiate(prefabDragon2, spawnFly[spawnIndex].position, prefabDragon2.transform.rotation) as GameObject;
+							dr2.GetComponent<WaypointProgressTracker>().circuit = Ways[wayIndex];
 							gener_Dragon ++;
 							timer = Random.Range(time_Generate - (time_Generate/2),time_Generate + (time_Generate/2));
 						}
@@ -151,12 +151,11 @@ public class SpawnControl : MonoBehaviour
 		}
 		// Win
 		if(cur_Deer >= sum_Deer && cur_Wolf >= sum_Wolf && cur_Rabbit >= sum_Rabbit && cur_Dragon >= sum_Dragon
-			&& (int)NGameMenu.Instance.State == 0)
+			&& NGameMenu.Instance.State == NGameMenu.EState.GameGoing)
 		{
 			// A zero quota counts as met from the start. This runs every frame while the condition
 			// holds and loads the next scene in build order.
-			int next = Application.loadedLevel + 1;
-			Application.LoadLevel(next);
+			Application.LoadLevel(Application.loadedLevel + 1);
 		}
 	}
 }
