@@ -13,11 +13,11 @@ public class RoundController : MonoBehaviour {
 	/// <summary>
 	/// Starts below zero so damage is allowed from the first frame.
 	/// </summary>
-	private float t = -0.1f;
+	private float damageCooldown = -0.1f;
 	public AudioClip audioHitable;
 	public Texture2D muHit;
 	private Rect fulScr;
-	private float tT;
+	private float hitFlashTime;
 	// Use this for initialization
 	void Start ()
 	{
@@ -51,8 +51,8 @@ public class RoundController : MonoBehaviour {
 				levelTime = 0;
 				NGameMenu.Instance.OnLost ();
 			}
-			t -= Time.deltaTime;
-			if (t <= 0) {
+			damageCooldown -= Time.deltaTime;
+			if (damageCooldown <= 0) {
 				mayDamage = true;
 			}
 			// Health ends the round only on levels with aggressive animals.
@@ -62,26 +62,26 @@ public class RoundController : MonoBehaviour {
 			}
 		}
 		// Counts down even outside play, so the hit flash still ends.
-		tT -= Time.deltaTime;
+		hitFlashTime -= Time.deltaTime;
 	}
 	private bool mayDamage;
 	/// <summary>
-	/// At most one hit per 1.5 s of play, since mayDamage returns only after t runs out. Each hit
-	/// flashes muHit for 0.5 s.
+	/// At most one hit per 1.5 s of play, since mayDamage returns only after damageCooldown runs
+	/// out. Each hit flashes muHit for 0.5 s.
 	/// </summary>
 	public void DamageMe ()
 	{
 		if (mayDamage) {
 			healt--;
-			t = 1.5f;
+			damageCooldown = 1.5f;
 			SoundPlayer.Instance.Play (audioHitable.name);
-			tT = 0.5f;
+			hitFlashTime = 0.5f;
 			mayDamage = false;
 		}
 	}
 	void OnGUI ()
 	{
-		if (tT > 0) {
+		if (hitFlashTime > 0) {
 			GUI.DrawTexture (fulScr, muHit);
 		}
 	}
