@@ -27,7 +27,7 @@ public class CombineChildren : MonoBehaviour {
 
 		for (int i=0;i<filters.Length;i++)	//пересчет израсходованных фильтров
 		{
-			MeshFilter filter = (MeshFilter)filters[i];	//фильтр в данном случае указатель на i
+			MeshFilter filter = filters[i];	//фильтр в данном случае указатель на i
 			Renderer curRenderer = filters[i].renderer;	//Фильтры рендеринга
 			MeshCombineUtility.MeshInstance instance = new MeshCombineUtility.MeshInstance ();	//указатель на хранимые данные - Индексирование указанного ресурса
 			instance.mesh = filter.sharedMesh; //расшариваем сетки выполняемой функции
@@ -38,7 +38,7 @@ public class CombineChildren : MonoBehaviour {
 			{
 				instance.transform = myTransform * filter.transform.localToWorldMatrix; //определяет переход
 				
-				Material[] materials = (Material[]) curRenderer.sharedMaterials; //шаг поиска сочетания материалов 
+				Material[] materials = curRenderer.sharedMaterials; //шаг поиска сочетания материалов 
 				for(int m=0;m<materials.Length;m++) //пересчет израсходованных сочетаний
 				{
 					// A material beyond the last submesh reuses the final submesh, so three
