@@ -16,11 +16,11 @@ public class AppSettings
 	static AppSettings()
 	{
 		string path = "AppSettings";     	//указание пути
-		TextAsset _r = Resources.Load(path) as TextAsset;			//загрузка указанного пути, преобразование пути указанного пути в путь приложения  
+		TextAsset textAsset = Resources.Load(path) as TextAsset;			//загрузка указанного пути, преобразование пути указанного пути в путь приложения  
 		XMLParser parser = new XMLParser();
-		// A missing resource leaves _r null here, and the exception inside a static constructor
-		// makes every later use of the class fail.
-		XMLNode node = parser.Parse(_r.text); 						//указание текста по указанному источнику
+		// A missing resource leaves textAsset null here, and the exception inside a static
+		// constructor makes every later use of the class fail.
+		XMLNode node = parser.Parse(textAsset.text); 						//указание текста по указанному источнику
 		XMLNodeList xmlNodes = (XMLNodeList)node["body"];
 		XMLNodeList builds = FindNode(xmlNodes, "Build"); 			//поиск указанного элемента
 		
