@@ -11,7 +11,7 @@ public class AgrMoveNavs : MonoBehaviour {
 	private int cur_Nav;
 	private float timeStaying = 3;
 	private float start_speed;
-	private Transform tfrom;
+	private Transform myTransform;
 
 	public AnimationClip animRun;
 	public AnimationClip animIdle;
@@ -27,7 +27,7 @@ public class AgrMoveNavs : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
 	{
-		tfrom = transform;
+		myTransform = transform;
 		agent = gameObject.GetComponent<NavMeshAgent> ();
 		start_speed = agent.speed;
 		// navs must be non-empty. The upper bound is exclusive.
@@ -50,11 +50,11 @@ public class AgrMoveNavs : MonoBehaviour {
 			// Called every frame while close. The 1.5 s cooldown in RoundController limits the
 			// damage. attack keeps its last value here, so an animal that closed in by chasing
 			// skips the waypoint branch below.
-			if (Vector3.Distance (player.transform.position, tfrom.position) <= 4f) {
+			if (Vector3.Distance (player.transform.position, myTransform.position) <= 4f) {
 				agent.speed = 0;
 				animation.Play (animAttack.name);
 				RoundController.Instance.DamageMe ();
-			} else if (Vector3.Distance (player.transform.position, tfrom.position) <= distAttack) {
+			} else if (Vector3.Distance (player.transform.position, myTransform.position) <= distAttack) {
 				attack = true;
 				agent.speed = start_speed;
 				animation.Play (animRun.name);
@@ -63,7 +63,7 @@ public class AgrMoveNavs : MonoBehaviour {
 				attack = false;
 			}
 			if (!attack) {
-				if (Vector3.Distance (tfrom.position, navs [cur_Nav].transform.position) >= distNav) {
+				if (Vector3.Distance (myTransform.position, navs [cur_Nav].transform.position) >= distNav) {
 					agent.speed = start_speed;
 					animation.Play (animRun.name);
 					agent.SetDestination (navs [cur_Nav].transform.position);

@@ -9,7 +9,7 @@ public class MoveNavs : MonoBehaviour
 	private float timeStaying = 3;
 	private float start_speed;
 	
-	private Transform tfrom;
+	private Transform myTransform;
 	public AnimationClip animRun;
 	public AnimationClip animIdle;
 	public AnimationClip animDeath;
@@ -21,7 +21,7 @@ public class MoveNavs : MonoBehaviour
 	
 	void Start ()
 	{
-		tfrom = transform;
+		myTransform = transform;
 		agent =  gameObject.GetComponent<NavMeshAgent>();
 		start_speed =  agent.speed;
 		// navs must be non-empty. The spawner assigns it right after Instantiate, before Start
@@ -35,7 +35,7 @@ public class MoveNavs : MonoBehaviour
 	{	
 		if(!death)
 		{
-			if (Vector3.Distance(tfrom.position, navs[cur_Nav].transform.position) >= distNav)
+			if (Vector3.Distance(myTransform.position, navs[cur_Nav].transform.position) >= distNav)
 			{
 				agent.speed = start_speed;
 				animation.Play(animRun.name);
